@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Sets a constant leftward velocity once at start.
+/// </summary>
+public class scrollingobject : MonoBehaviour
+
+{
+    public float scrollspeed = -2f; //amount of velocity to add to the monsters (in x direction of left)
+    private Rigidbody2D rb2d; //for access to velocity
+    public GameManager gm;
+    private GameManager gms;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        rb2d = GetComponent<Rigidbody2D>();
+        // Velocity is set only once here, so GameManager speed changes do not reach this object.
+        rb2d.velocity = new Vector2(scrollspeed, 0);
+    }
+}
