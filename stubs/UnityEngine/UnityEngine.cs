@@ -125,7 +125,7 @@ namespace UnityEngine
         static HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        static void Send(GameObject g, string message, params object[] args)
+        public static void Send(GameObject g, string message, params object[] args)
         {
             if (!g.activeSelf) return;
             foreach (Component c in g.components.ToList())
@@ -167,6 +167,8 @@ namespace UnityEngine
             Start();
         }
 
+        static float Left(BoxCollider2D b) => b.transform.position.x - b.size.x / 2;
+
         static bool Overlap(BoxCollider2D a, BoxCollider2D b)
         {
             Vector2 p = a.transform.position, q = b.transform.position;
@@ -178,15 +180,18 @@ namespace UnityEngine
             Start();
             foreach (Rigidbody2D rb in Active().Select(g => g.GetComponent<Rigidbody2D>()).Where(rb => rb != null))
                 rb.transform.position = rb.transform.position + rb.velocity * step;
-            List<BoxCollider2D> boxes = Active().Select(g => g.GetComponent<BoxCollider2D>()).Where(b => b != null).ToList();
+            List<BoxCollider2D> boxes = Active().Select(g => g.GetComponent<BoxCollider2D>()).Where(b => b != null).OrderBy(Left).ToList();
             HashSet<(GameObject, GameObject)> now = new HashSet<(GameObject, GameObject)>();
             for (int i = 0; i < boxes.Count; i++)
-                for (int j = i + 1; j < boxes.Count; j++)
+                for (int j = i + 1; j < boxes.Count && Left(boxes[j]) < Left(boxes[i]) + boxes[i].size.x; j++)
                 {
-                    BoxCollider2D a = boxes[i], b = boxes[j];
-                    if (!Overlap(a, b) || !now.Add((a.gameObject, b.gameObject)) || touching.Contains((a.gameObject, b.gameObject))) continue;
-                    Send(a.gameObject, "OnTriggerEnter2D", b);
-                    Send(b.gameObject, "OnTriggerEnter2D", a);
+                    GameObject a = boxes[i].gameObject, b = boxes[j].gameObject;
+                    if (!Overlap(boxes[i], boxes[j])) continue;
+                    now.Add((a, b));
+                    now.Add((b, a));
+                    if (touching.Contains((a, b))) continue;
+                    Send(a, "OnTriggerEnter2D", boxes[j]);
+                    Send(b, "OnTriggerEnter2D", boxes[i]);
                 }
             touching = now;
             Active().ForEach(g => Send(g, "Update"));
