@@ -18,6 +18,7 @@ public class GameManager : MonoBehaviour
     public int infection;
     public Text learning;
     public int heart;
+    private int healed;
 
     public GameObject player;
     public GameObject obspawn;
@@ -68,10 +69,10 @@ public class GameManager : MonoBehaviour
         }
         // Speed runs from -2 at rest to -6, so this check always holds after any of the set
         // speeds.
-        if(scrollspeed <= -2f)
+        if(scrollspeed <= -2f && heart != healed)
         {
-            // Heart is not reset here, so a matching value lowers infection and adds 1 to speed on
-            // every frame it holds.
+            // Each new heart value heals once: infection one lower and 1 added to speed.
+            healed = heart;
             if(heart == 1)
             {
                 scrollspeed = scrollspeed + 1;

@@ -133,4 +133,17 @@ public class GameTests
         Assert.True(Named("player").activeSelf);
         Assert.StartsWith("main", Run("hit death", "press menu"));
     }
+
+    [Fact]
+    public void APowerupHealsOnce()
+    {
+        Run("press play", "hit monster", "hit monster", "hit powerup");
+        Assert.Equal((1, -3f, 1, 99), (Gm.infection, Gm.scrollspeed, Gm.heart, Tagged("powerup").Length));
+        Assert.Equal("Keep clean using clean water and a wash cloth.", Gm.learning.text);
+        Run("frames 20");
+        Assert.Equal((1, -3f), (Gm.infection, Gm.scrollspeed));
+        Run("hit powerup");
+        Assert.Equal(0, Gm.infection);
+        Assert.Equal("Apply an antibiotic ointment such as polysporin.", Gm.learning.text);
+    }
 }
