@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sets a constant leftward velocity once at start.
+/// Moves left at GameManager's scroll speed, taken every frame.
 /// </summary>
 public class scrollingobject : MonoBehaviour
 
@@ -16,7 +16,11 @@ public class scrollingobject : MonoBehaviour
     void Start()
     {
         rb2d = GetComponent<Rigidbody2D>();
-        // Velocity is set only once here, so GameManager speed changes do not reach this object.
         rb2d.velocity = new Vector2(scrollspeed, 0);
+    }
+
+    void Update()
+    {
+        rb2d.velocity = new Vector2(gm.scrollspeed, 0);
     }
 }

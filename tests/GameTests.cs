@@ -146,4 +146,18 @@ public class GameTests
         Assert.Equal(0, Gm.infection);
         Assert.Equal("Apply an antibiotic ointment such as polysporin.", Gm.learning.text);
     }
+
+    [Fact]
+    public void InfectionSpeedsUpTheScrolling()
+    {
+        Run("press play", "frames 1");
+        Transform gate = Tagged("score")[0].transform;
+        float x = gate.position.x;
+        Run("frames 1");
+        Assert.Equal(-0.04f, gate.position.x - x, 3);
+        Run("hit monster", "hit monster", "hit monster");
+        x = gate.position.x;
+        Run("frames 1");
+        Assert.Equal(-0.1f, gate.position.x - x, 3);
+    }
 }
