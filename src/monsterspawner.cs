@@ -20,7 +20,7 @@ public class monsterspawner : MonoBehaviour
             monsternum = Random.Range(1,3);
             if(monsternum == 1)
             {
-                GameObject mon1 = Instantiate(monster1) as GameObject;
+                GameObject mon1 = Instantiate(monster1);
                 float chooserand = Random.Range(minx, maxx);
                 // X grows with the index: i = 4 and chooserand 3 gives x = 15, so gaps widen
                 // further along.
@@ -28,7 +28,7 @@ public class monsterspawner : MonoBehaviour
             }
             else if (monsternum == 2)
             {
-                GameObject mon2 = Instantiate(monster2) as GameObject;
+                GameObject mon2 = Instantiate(monster2);
                 float chooserand = Random.Range(minx, maxx);
                 // Second kind spawns high at y = 2, the first on the ground at y = -2.1.
                 mon2.transform.position = new Vector2((i + 1) * chooserand, 2);

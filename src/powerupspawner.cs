@@ -11,7 +11,7 @@ public class powerupspawner : MonoBehaviour
     {
         for (int i = 0; i < 100; i++)
         {
-            GameObject pu = Instantiate(powerup) as GameObject;
+            GameObject pu = Instantiate(powerup);
             pu.transform.position = new Vector2(i * 30, 3);
         }
     }

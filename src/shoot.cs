@@ -20,6 +20,6 @@ public class shoot : MonoBehaviour //collectible
 
     public void Shoot()
     {
-        GameObject hl = (GameObject)Instantiate(healprefab, firepoint.position, firepoint.rotation); //makes spawn at specific position specified above
+        Instantiate(healprefab, firepoint.position, firepoint.rotation); //makes spawn at specific position specified above
     }
 }
