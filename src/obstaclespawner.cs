@@ -13,10 +13,10 @@ public class obstaclespawner : MonoBehaviour //obstacle spawning
     {
         for (int i = 0; i < 100; i++)
         {
-            GameObject ohbs = Instantiate(obstacle); //instantiates object
+            GameObject obs = Instantiate(obstacle); //instantiates object
             // Float Range includes both ends, giving a random height per obstacle.
             float chooserand = Random.Range(miny, maxy);
-            ohbs.transform.position = new Vector2(i * 10, chooserand);
+            obs.transform.position = new Vector2(i * 10, chooserand);
         }
     }
 }
